@@ -37,6 +37,8 @@ public class Navigation : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
+		if (Input.GetKeyDown(KeyCode.Escape))
+			exitGamePopup.SetActive(true);
 		Ray mouseRay = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if (Physics.Raycast(mouseRay, out hit)) {
 						
