@@ -55,8 +55,8 @@ static class Scenes {
 		player._gameAI = ai;
 		player._game = game;
 		gameOver.joystickParent = Make("joysticks", 0, -6.5f);
-		player.LeftJoystick = Joystick("leftJoystick", -3, gameOver.joystickParent);
-		player.RightJoystick = Joystick("rightJoystick", 3, gameOver.joystickParent);
+		player.LeftJoystick = Stick("leftJoystick", -3, gameOver.joystickParent);
+		player.RightJoystick = Stick("rightJoystick", 3, gameOver.joystickParent);
 
 		ai._score = score;
 		ai._game = game;
@@ -100,20 +100,20 @@ static class Scenes {
 		Text(Make("scoreFxText", 0, 0, scoreFx, true), "");
 
 		// Random.Range's max is excluded, so the scripts never pick an array's last entry.
-		enemies = new GameObject[] { Enemy("greenEnemy", "EnemyGreen", hitFx, scoreFx), Enemy("blueEnemy", "EnemyBlue", hitFx, scoreFx),
-			Enemy("pinkEnemy", "EnemyPink", hitFx, scoreFx), Enemy("yellowEnemy", "EnemyYellow", hitFx, scoreFx),
-			Enemy("whiteEnemy", "EnemyWhite", hitFx, scoreFx), Enemy("greenEnemy", "EnemyGreen", hitFx, scoreFx) };
-		red = Enemy("redEnemy", "EnemyRed", hitFx, scoreFx);
+		enemies = new GameObject[] { EnemyPrefab("greenEnemy", "EnemyGreen", hitFx, scoreFx), EnemyPrefab("blueEnemy", "EnemyBlue", hitFx, scoreFx),
+			EnemyPrefab("pinkEnemy", "EnemyPink", hitFx, scoreFx), EnemyPrefab("yellowEnemy", "EnemyYellow", hitFx, scoreFx),
+			EnemyPrefab("whiteEnemy", "EnemyWhite", hitFx, scoreFx), EnemyPrefab("greenEnemy", "EnemyGreen", hitFx, scoreFx) };
+		red = EnemyPrefab("redEnemy", "EnemyRed", hitFx, scoreFx);
 		red.GetComponent<Enemy>().RedMoveSpeed = 3;
-		heart = Enemy("heartPowerUp", "HeartPowerUp", hitFx, scoreFx);
-		bulletPowerUp = Enemy("bulletPowerUp", "BulletPowerUp", hitFx, scoreFx);
+		heart = EnemyPrefab("heartPowerUp", "HeartPowerUp", hitFx, scoreFx);
+		bulletPowerUp = EnemyPrefab("bulletPowerUp", "BulletPowerUp", hitFx, scoreFx);
 		bulletPowerUp.AddComponent<DestroyAfter1Sec>();
 		bulletPowerUp.AddComponent<Animations>()._bulletAnim = bulletPowerUp.AddComponent<tk2dSpriteAnimator>();
-		bullet = Bullet("bullet", 0.3f);
-		doubleBullets = Bullet("Doublebullets", 1);
+		bullet = BulletPrefab("bullet", 0.3f);
+		doubleBullets = BulletPrefab("Doublebullets", 1);
 	}
 
-	static GameObject Enemy(string name, string tag, GameObject hitFx, GameObject scoreFx) {
+	static GameObject EnemyPrefab(string name, string tag, GameObject hitFx, GameObject scoreFx) {
 		GameObject obj = Body(Make(name, 0, 0, null, true), 1, 1);
 		obj.tag = tag;
 		Enemy enemy = obj.AddComponent<Enemy>();
@@ -122,7 +122,7 @@ static class Scenes {
 		return obj;
 	}
 
-	static GameObject Bullet(string name, float width) {
+	static GameObject BulletPrefab(string name, float width) {
 		GameObject obj = Body(Make(name, 0, 0, null, true), width, 0.5f);
 		obj.tag = "bullet";
 		obj.AddComponent<Bullets>().moveSpeed = 12;
@@ -184,7 +184,7 @@ static class Scenes {
 		return button;
 	}
 
-	static GameObject Joystick(string name, float x, GameObject parent) {
+	static GameObject Stick(string name, float x, GameObject parent) {
 		GameObject joystick = Box(Make(name, x, -6.5f, parent), 2, 2);
 		joystick.AddComponent<Joystick>();
 		return joystick;

@@ -56,9 +56,8 @@ public static class Engine {
 	// Puts the object and its children in the scene; outside a load their behaviours wake at once.
 	public static void Add(GameObject obj) {
 		scene.Add(obj);
-		if (!loading)
-			foreach (Component component in obj.components.ToArray())
-				Awaken(component);
+		foreach (Component component in obj.components.ToArray())
+			Awaken(component);
 		foreach (Transform child in obj.transform.children)
 			Add(child.gameObject);
 	}

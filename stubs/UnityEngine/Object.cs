@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -15,8 +16,8 @@ public class Object {
 	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 		Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
 		GameObject copy = ((GameObject)original).Copy(copies, null);
-		foreach (Object made in copies.Values) {
-			for (Type type = made.GetType(); made is Component && type != typeof(Object); type = type.BaseType) {
+		foreach (Component made in copies.Values.OfType<Component>()) {
+			for (Type type = made.GetType(); type != typeof(Object); type = type.BaseType) {
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					Object target = field.GetValue(made) as Object;
 					if (target != null && copies.ContainsKey(target))
