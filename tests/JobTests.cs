@@ -94,6 +94,10 @@ public class JobTests {
 		Assert.Equal("28", play.Shown("bulletPointsText"));
 		Assert.Equal("+50", play.Shown("scoreFxText"));
 		Assert.DoesNotContain(Play.Tagged("EnemyGreen"), enemy => enemy.transform.position.x == 0);
+		// A bullet made on an enemy at the player's fire point starts before it is hit.
+		Play.Place(Play.Camera<Game>().NormalEnemyPrefabs[0], 0, -5.2f);
+		play.Do("click 0 3", "wait 0.1");
+		Assert.Equal("100", play.Shown("ScoreText"));
 	}
 
 	[Fact]

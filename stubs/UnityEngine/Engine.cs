@@ -83,18 +83,15 @@ public static class Engine {
 		Time.deltaTime = step * Time.timeScale;
 		Time.time += Time.deltaTime;
 
-		List<Behaviour> running = scene.Where(obj => obj.activeInHierarchy).SelectMany(obj => obj.components.OfType<Behaviour>()).Where(behaviour => behaviour.enabled).ToList();
-		foreach (Behaviour behaviour in running)
-			if (!behaviour.started) {
-				behaviour.started = true;
-				Send(behaviour, "Start");
-			}
+		List<Behaviour> running = Begin();
 		foreach (Behaviour behaviour in running)
 			Send(behaviour, "Update");
 
 		foreach (Routine routine in routines.ToArray())
 			if (Time.time >= routine.wake && !routine.owner.gameObject.gone)
 				Step(routine);
+		// Behaviours made during the frame start before it ends, so before any trigger reaches them.
+		Begin();
 
 		foreach (GameObject obj in scene.Where(obj => obj.activeInHierarchy)) {
 			Rigidbody body = obj.GetComponent<Rigidbody>();
@@ -129,6 +126,17 @@ public static class Engine {
 		Input.keyDown = KeyCode.None;
 		if (requested != null)
 			Load(requested);
+	}
+
+	// Starts the enabled behaviours of active objects that have not started, and returns them all.
+	static List<Behaviour> Begin() {
+		List<Behaviour> running = scene.Where(obj => obj.activeInHierarchy).SelectMany(obj => obj.components.OfType<Behaviour>()).Where(behaviour => behaviour.enabled).ToList();
+		foreach (Behaviour behaviour in running)
+			if (!behaviour.started) {
+				behaviour.started = true;
+				Send(behaviour, "Start");
+			}
+		return running;
 	}
 
 	// Runs a coroutine to its next yield; WaitForSeconds counts scaled time.
