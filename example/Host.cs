@@ -10,7 +10,7 @@ public static class Host {
 	static void Main(string[] args) {
 		Start(Array.IndexOf(args, "--android") >= 0, Environment.TickCount);
 		string line;
-		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+		while (!Engine.quit && (line = Console.ReadLine()) != null && line.Trim() != "quit")
 			Command(line);
 	}
 
@@ -31,11 +31,12 @@ public static class Host {
 			Engine.Frame(Step);
 			break;
 		case "down":
-			Input.button = Input.buttonDown = true;
+			Input.fingers.Add(Input.mousePosition);
+			Input.buttonDown = true;
 			Engine.Frame(Step);
 			break;
 		case "up":
-			Input.button = false;
+			Input.fingers.Remove(Input.mousePosition);
 			Input.buttonUp = true;
 			Engine.Frame(Step);
 			break;

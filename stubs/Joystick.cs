@@ -1,5 +1,5 @@
-// A small working replacement for Unity's mobile Joystick asset: while the button (the finger) is held over
-// the joystick's collider, position is the pointer's offset from its centre over the collider's half size.
+// A small working replacement for Unity's mobile Joystick asset: while a finger is held over the joystick's
+// collider, position is that finger's offset from its centre over the collider's half size.
 using UnityEngine;
 
 public class Joystick : MonoBehaviour {
@@ -8,13 +8,17 @@ public class Joystick : MonoBehaviour {
 		get {
 			if (!IsFingerDown())
 				return new Vector2(0, 0);
-			Vector3 offset = Input.mousePosition - transform.position;
+			Vector3 offset = Input.fingers.Find(Over) - transform.position;
 			Vector3 size = GetComponent<Collider>().size;
 			return new Vector2(offset.x / (size.x / 2), offset.y / (size.y / 2));
 		}
 	}
 
 	public bool IsFingerDown() {
-		return Input.GetMouseButton(0) && gameObject.activeInHierarchy && GetComponent<Collider>().Contains(Input.mousePosition);
+		return gameObject.activeInHierarchy && Input.fingers.Exists(Over);
+	}
+
+	bool Over(Vector3 finger) {
+		return GetComponent<Collider>().Contains(finger);
 	}
 }

@@ -42,6 +42,8 @@ public class JobTests {
 		Assert.Equal("exit the game?", play.Shown("exitGamePopup"));
 		play.Do("click -2.5 -5");
 		Assert.Null(play.Shown("exitGamePopup"));
+		Assert.Contains("quit", play.Do("escape", "click 2.5 -5"));
+		Assert.True(Engine.quit);
 		play.Do("mouse 0 2", "down");
 		Assert.Equal(0.95f, Play.Camera<Navigation>().playButton.transform.localScale.x);
 		Assert.Contains("scene Game", play.Do("up", "show"));
@@ -83,6 +85,12 @@ public class JobTests {
 		Assert.Equal(0, Play.Camera<AI>()._player.transform.eulerAngles.z);
 		play.Do("mouse -2.5 -6", "down");
 		Assert.NotEqual(0, Play.Camera<AI>()._player.transform.eulerAngles.z);
+		// Both thumbs held: every bullet leaves turned.
+		GameObject[] before = Play.Tagged("bullet");
+		play.Do("mouse 3 -6.5", "down", "wait 0.5");
+		GameObject[] turned = Play.Tagged("bullet").Except(before).ToArray();
+		Assert.True(turned.Length >= 3);
+		Assert.All(turned, bullet => Assert.True(System.Math.Abs(bullet.transform.position.x) > 0.5f));
 	}
 
 	[Fact]

@@ -21,6 +21,8 @@ public static class Engine {
 	static readonly List<Routine> routines = new List<Routine>();
 	static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 	static bool loading;
+	// Set by Application.Quit: the host ends after this frame.
+	public static bool quit;
 
 	// A new start of the program: no scenes, settings, time or input yet.
 	public static void Reset(int seed) {
@@ -29,8 +31,10 @@ public static class Engine {
 		Random.generator = new System.Random(seed);
 		Time.time = Time.deltaTime = 0;
 		Time.timeScale = 1;
+		quit = false;
 		Input.mousePosition = new Vector3(0, 0, 0);
-		Input.button = Input.buttonDown = Input.buttonUp = false;
+		Input.buttonDown = Input.buttonUp = false;
+		Input.fingers.Clear();
 		Input.horizontal = 0;
 		Input.keyDown = KeyCode.None;
 	}

@@ -12,14 +12,14 @@ public static class Time {
 }
 
 public static class Input {
-	// Set by the host: the pointer, the left button (its press and release last one frame),
-	// the horizontal axis and the key pressed this frame.
+	// Set by the host: the pointer, the left button (its press and release last one frame), the fingers
+	// on the screen, the horizontal axis and the key pressed this frame.
 	public static Vector3 mousePosition;
-	public static bool button, buttonDown, buttonUp;
+	public static readonly List<Vector3> fingers = new List<Vector3>();
+	public static bool buttonDown, buttonUp;
 	public static float horizontal;
 	public static KeyCode keyDown;
 
-	public static bool GetMouseButton(int button) { return Input.button; }
 	public static bool GetMouseButtonDown(int button) { return buttonDown; }
 	public static bool GetMouseButtonUp(int button) { return buttonUp; }
 	public static float GetAxis(string axisName) { return horizontal; }
@@ -52,7 +52,7 @@ public static class Application {
 
 	public static void LoadLevel(string name) { Engine.requested = name; }
 	public static void OpenURL(string url) { Console.WriteLine("open: " + url); }
-	public static void Quit() { Console.WriteLine("quit"); }
+	public static void Quit() { Console.WriteLine("quit"); Engine.quit = true; }
 }
 
 public static class Handheld {
