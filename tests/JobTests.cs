@@ -84,7 +84,8 @@ public class JobTests {
 		Assert.Equal("26", play.Shown("bulletPointsText"));
 		Assert.Equal(0, Play.Camera<AI>()._player.transform.eulerAngles.z);
 		play.Do("mouse -2.5 -6", "down");
-		Assert.NotEqual(0, Play.Camera<AI>()._player.transform.eulerAngles.z);
+		// The left stick held up and right turns the player 45 degrees to the right.
+		Assert.Equal(-45, Play.Camera<AI>()._player.transform.eulerAngles.z, 1);
 		// Both thumbs held: every bullet leaves turned.
 		GameObject[] before = Play.Tagged("bullet");
 		play.Do("mouse 3 -6.5", "down", "wait 0.5");

@@ -83,9 +83,10 @@ public class Player : MonoBehaviour {
 			}
 			
 			
-			transform.eulerAngles = new Vector3(0,0, Mathf.Atan2(LeftJoystick.GetComponent<Joystick>().position.y -transform.position.y
-			                                                     , LeftJoystick.GetComponent<Joystick>().position.x -transform.position.x )
-			                                    							* Mathf.Rad2Deg -90) * 15;
+			// Faces the way the left stick points, and up while it rests.
+			transform.eulerAngles = new Vector3(0,0, Mathf.Atan2(-LeftJoystick.GetComponent<Joystick>().position.x
+			                                                     , LeftJoystick.GetComponent<Joystick>().position.y )
+			                                    							* Mathf.Rad2Deg);
 		}
 	}
 	
