@@ -109,6 +109,16 @@ public class RuleTests {
 		score.BulletPoints = 0;
 		play.Do("click 0 0");
 		Assert.Equal("game over", play.Shown("gameOverPopup"));
+		// Once the game is over, neither a click on the popup nor the countdown takes a life below 0.
+		Assert.DoesNotContain("ad stand-in", play.Do("click 0 0", "wait 16"));
+		Assert.Equal("0", play.Shown("LifePointsText"));
+		play = Play.Game();
+		score = Play.Camera<Score>();
+		score.PlayerScore = 15000;
+		score.LifePoints = 1;
+		play.Do("wait 2.2", "wait 16");
+		Assert.Equal("game over", play.Shown("gameOverPopup"));
+		Assert.Equal("0", play.Shown("LifePointsText"));
 	}
 
 	[Fact]

@@ -95,7 +95,7 @@ public class Game : MonoBehaviour
 		}
 
 		
-		if (randomnEnemyActive) {
+		if (randomnEnemyActive && _score.LifePoints > 0) {
 			randomEnemyTimer -= Time.deltaTime;
 			
 			int _randomEnemyTimer = Mathf.CeilToInt (randomEnemyTimer);

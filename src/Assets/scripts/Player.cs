@@ -118,7 +118,7 @@ public class Player : MonoBehaviour {
 			
 			if(_score.PlayerScore >= 15000 && _score.PlayerScore < 15500) {
 				
-				if(_score.LifePoints !=1){
+				if(_score.LifePoints > 1){
 				
 					_score.LifePoints = _score.LifePoints - 1;
 				
@@ -132,7 +132,7 @@ public class Player : MonoBehaviour {
 				
 					_game.randomEnemyTimerText.transform.GetChild(1).GetComponent<tk2dTextMesh>().text = "15";
 			
-			} else {
+			} else if(_score.LifePoints == 1) {
 				
 				Debug.Log("gameOverrrrrrr");
 				_score.LifePoints = 0;
