@@ -84,9 +84,7 @@ public class Player : MonoBehaviour {
 			
 			
 			// Faces the way the left stick points, and up while it rests.
-			transform.eulerAngles = new Vector3(0,0, Mathf.Atan2(-LeftJoystick.GetComponent<Joystick>().position.x
-			                                                     , LeftJoystick.GetComponent<Joystick>().position.y )
-			                                    							* Mathf.Rad2Deg);
+			transform.eulerAngles = new Vector3(0,0, Mathf.Atan2(-x, y) * Mathf.Rad2Deg);
 		}
 	}
 	
