@@ -171,7 +171,7 @@ public class Game : MonoBehaviour
         if (_score.playerScore2 > 1000)
         {
             int rand = Random.Range(0, NormalInstantiatePos.Length - 1);
-            GameObject heartPowerup = Instantiate(lifePowerUp, NormalInstantiatePos[rand].position, NormalInstantiatePos[rand].rotation) as GameObject;
+            Instantiate(lifePowerUp, NormalInstantiatePos[rand].position, NormalInstantiatePos[rand].rotation);
 			_score.playerScore2 = 0;
         }
 
@@ -252,7 +252,7 @@ public class Game : MonoBehaviour
 		if (count == 0) {
 			int rand = Random.Range (0, RedInstantiatePos.Length - 1);
 			int randprefab = Random.Range (0, RedEnemyPrefabs.Length - 1);
-			GameObject newobj = Instantiate (RedEnemyPrefabs [randprefab], RedInstantiatePos [rand].position, RedInstantiatePos [rand].rotation) as GameObject;
+			Instantiate (RedEnemyPrefabs [randprefab], RedInstantiatePos [rand].position, RedInstantiatePos [rand].rotation);
 		} else if (count == 2) {
 			int rand = Random.Range (0, RedInstantiatePos.Length - 1);
 			int randprefab = Random.Range (0, RedEnemyPrefabs.Length - 1);

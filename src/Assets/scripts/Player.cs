@@ -99,16 +99,16 @@ public class Player : MonoBehaviour {
 				
 				}else if(!shootMultipleBullets)
 				{
-					GameObject bullet = Instantiate(fireBall,fireSpawnPosition.position,fireSpawnPosition.rotation) as GameObject;
+					Instantiate(fireBall,fireSpawnPosition.position,fireSpawnPosition.rotation);
 				}	else {
-					GameObject bullet = Instantiate(doubleBullets,fireSpawnPosition.position,fireSpawnPosition.rotation) as GameObject;
+					Instantiate(doubleBullets,fireSpawnPosition.position,fireSpawnPosition.rotation);
 				}
 			
 			} else if(!shootMultipleBullets)
 			{
-				GameObject bullet = Instantiate(fireBall,fireSpawnPosition.position,fireSpawnPosition.rotation) as GameObject;
+				Instantiate(fireBall,fireSpawnPosition.position,fireSpawnPosition.rotation);
 			}	else {
-				GameObject bullet = Instantiate(doubleBullets,fireSpawnPosition.position,fireSpawnPosition.rotation) as GameObject;
+				Instantiate(doubleBullets,fireSpawnPosition.position,fireSpawnPosition.rotation);
 			}
 		
 		
