@@ -501,8 +501,6 @@ public class AI : MonoBehaviour {
 				_game.spawnbelowEnemy=false;
 			
 				_game.bulletBoostTimerLimit=10;
-			
-				_game.bulletBoostTimerLimit=10;
 				
 			}
 			

@@ -73,7 +73,7 @@ public class Player : MonoBehaviour {
 			float x = LeftJoystick.GetComponent<Joystick>().position.x;
 			float y = LeftJoystick.GetComponent<Joystick>().position.y;
 			
-			if(x != 0 || x != 0 || y != 0 || y!= 0) {
+			if(x != 0 || y != 0) {
 				lookDir = new Vector3(x, 0, y);
 			}
 
