@@ -43,8 +43,8 @@ public class Enemy : MonoBehaviour
 		if (_gameAI.randomnInstantiate) {
 			randomEnemyTargetTimer += Time.deltaTime;
 			if (randomEnemyTargetTimer > 0.5) {
-				int randnNum = Random.Range (0, _game.randomMoveEnemyPos.Length);
-				targetForRandomMoveEnemyPos = _game.randomMoveEnemyPos [randnNum];
+				int index = Random.Range (0, _game.randomMoveEnemyPos.Length);
+				targetForRandomMoveEnemyPos = _game.randomMoveEnemyPos [index];
 				randomEnemyTargetTimer = 0f;
 			}
 		}
@@ -113,16 +113,16 @@ public class Enemy : MonoBehaviour
 	
 	public void HitGreen ()
 	{
-		GameObject newScreScor = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-		newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+50";
+		GameObject newScoreFx = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+		newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+50";
 		Instantiate (HitFxGreen, gameObject.transform.position, Quaternion.identity);
 		StartCoroutine (DestroyGameObj ());
 	}
 
 	public void HitBlue ()
 	{
-		GameObject newScreScor = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-		newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+50";
+		GameObject newScoreFx = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+		newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+50";
 		Instantiate (HitFxBlue, gameObject.transform.position, Quaternion.identity);
 		StartCoroutine (DestroyGameObj ()); 
 	}
@@ -130,21 +130,21 @@ public class Enemy : MonoBehaviour
 	public void HitPink ()
 	{
 		if (gameObject.tag != "BulletPowerUp") {
-			GameObject newScreScor = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-			newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+50";
+			GameObject newScoreFx = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+			newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+50";
 		} else {
 			if (_score.PlayerScore < 1000) {
-				GameObject newScreScor = Instantiate (bulletScoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-				newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+5";
+				GameObject newScoreFx = Instantiate (bulletScoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+				newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+5";
 			} else if (_score.PlayerScore >= 1000 && _score.PlayerScore < 1400) {
-				GameObject newScreScor = Instantiate (bulletScoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-				newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+25";
+				GameObject newScoreFx = Instantiate (bulletScoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+				newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+25";
 			} else if (_score.PlayerScore >= 1400 && _score.PlayerScore < 15500) {
-				GameObject newScreScor = Instantiate (bulletScoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-				newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+15";
+				GameObject newScoreFx = Instantiate (bulletScoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+				newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+15";
 			} else if (_score.PlayerScore > 15500) {
-				GameObject newScreScor = Instantiate (bulletScoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-				newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+40";
+				GameObject newScoreFx = Instantiate (bulletScoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+				newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+40";
 			}
 		}
 		
@@ -155,13 +155,13 @@ public class Enemy : MonoBehaviour
 	public void HitYellow ()
 	{
 		if (gameObject.tag != "HeartPowerUp") {
-			GameObject newScreScor = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-			newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+50";
+			GameObject newScoreFx = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+			newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+50";
 			Instantiate (HitFxYellow, gameObject.transform.position, Quaternion.identity);
 			StartCoroutine (DestroyGameObj ());
 		} else if (gameObject.tag == "HeartPowerUp") {
-			GameObject newScreScor = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-			newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+1";
+			GameObject newScoreFx = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+			newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+1";
 			Instantiate (HitFxYellow, gameObject.transform.position, Quaternion.identity);
 			StartCoroutine (DestroyGameObj ());
 		}
@@ -174,8 +174,8 @@ public class Enemy : MonoBehaviour
 		if (Application.platform == RuntimePlatform.Android) {
 			Handheld.Vibrate ();
 		}
-		GameObject newScreScor = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-		newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "-1";
+		GameObject newScoreFx = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+		newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "-1";
 		Instantiate (hitFxWhite, gameObject.transform.position, Quaternion.identity);
 		StartCoroutine (DestroyGameObj ());
 	}
@@ -184,14 +184,14 @@ public class Enemy : MonoBehaviour
 	public void HitRed ()
 	{
 		if (gameObject.tag == "EnemyRed2") {
-			GameObject newScreScor = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-			newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+30";
+			GameObject newScoreFx = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+			newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+30";
 		} else if (gameObject.tag == "EnemyRed3") {
-			GameObject newScreScor = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-			newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+30";
+			GameObject newScoreFx = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+			newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+30";
 		} else {
-			GameObject newScreScor = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
-			newScreScor.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+50";
+			GameObject newScoreFx = Instantiate (scoreFx, gameObject.transform.position, Quaternion.identity) as GameObject;
+			newScoreFx.transform.GetChild (0).GetComponent<tk2dTextMesh> ().text = "+50";
 		}
 		Instantiate (HitFxRed, gameObject.transform.position, Quaternion.identity);
 		StartCoroutine (DestroyGameObj ());

@@ -176,15 +176,15 @@ public class Navigation : MonoBehaviour
 	
 	void OnSoundButtonClick()
 	{
-		GameObject onn = soundButton.transform.GetChild(0).gameObject;
+		GameObject soundOff = soundButton.transform.GetChild(0).gameObject;
 		
-		if(!onn.activeSelf){
-			onn.SetActive(true);
+		if(!soundOff.activeSelf){
+			soundOff.SetActive(true);
 		}else {
-			onn.SetActive(false);
+			soundOff.SetActive(false);
 		}
 		
-		if(onn.activeSelf){
+		if(soundOff.activeSelf){
 			PlayerPrefs.SetString("sound", "off");
 		}else{
 			PlayerPrefs.SetString("sound", "on");
