@@ -231,7 +231,7 @@ public class Bullets : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator Destroyy(GameObject obj)
+	IEnumerator DestroyGameObj(GameObject obj)
 		{
 	
 			yield return new WaitForSeconds(0.02f);

@@ -70,7 +70,7 @@ public class MenuGameplay : MonoBehaviour {
 			SpawnNormalAndSideEnemy();
 		} else 
 		if(selectEnemy == 3){
-			spawnRedEnemyy();
+			SpawnRedEnemy();
 		}else
 		if(selectEnemy == 4){
 			spawnBelowEnemy();
@@ -136,7 +136,7 @@ public class MenuGameplay : MonoBehaviour {
 		randomnEnemyActive = false;
 	}
 
-	void spawnRedEnemyy()
+	void SpawnRedEnemy()
 	{
 		spawnNormalEnemy = false;
 		NormalInsTimerLimit = 6f;
@@ -433,18 +433,18 @@ public class MenuGameplay : MonoBehaviour {
 					enemy3.AddComponent<DestroyMenuEnemy>();
 					
 					
-					int instatntiatePosition4 = Random.Range(0,RedInstantiatePos.Length-1);	
+					int instantiatePosition4 = Random.Range(0,RedInstantiatePos.Length-1);	
 					int enemyIndex4 =  Random.Range(0, RedEnemyPrefabs.Length-1);
-					GameObject enemy4 = Instantiate(RedEnemyPrefabs[enemyIndex4],RedInstantiatePos[instatntiatePosition4].position,RedInstantiatePos[instatntiatePosition4].rotation) as GameObject;
+					GameObject enemy4 = Instantiate(RedEnemyPrefabs[enemyIndex4],RedInstantiatePos[instantiatePosition4].position,RedInstantiatePos[instantiatePosition4].rotation) as GameObject;
 					enemy4.tag = "EnemyRed3";
 					enemy4.GetComponent<Enemy>().RedMoveSpeed = 6f;
 					enemy4.GetComponent<Enemy>().enabled = false;
 					enemy4.AddComponent<DestroyMenuEnemy>();
 					
 					
-					int instatntiatePosition5 = Random.Range(0,RedInstantiatePos.Length-1);	
+					int instantiatePosition5 = Random.Range(0,RedInstantiatePos.Length-1);	
 					int enemyIndex5 =  Random.Range(0, RedEnemyPrefabs.Length-1);
-					GameObject enemy5 = Instantiate(RedEnemyPrefabs[enemyIndex5],RedInstantiatePos[instatntiatePosition5].position,RedInstantiatePos[instatntiatePosition5].rotation) as GameObject;
+					GameObject enemy5 = Instantiate(RedEnemyPrefabs[enemyIndex5],RedInstantiatePos[instantiatePosition5].position,RedInstantiatePos[instantiatePosition5].rotation) as GameObject;
 					enemy5.tag = "EnemyRed3";
 					enemy5.GetComponent<Enemy>().RedMoveSpeed = 6f;
 					enemy5.GetComponent<Enemy>().enabled = false;
