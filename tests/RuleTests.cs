@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// The rules and branches that the jobs rest on, related cases grouped.
+// The rules and branches that the gameplay rests on, related cases grouped.
 public class RuleTests {
 	[Fact]
 	public void ScoreCountsBulletsAndLivesAndEndsTheGameOnceAtNoLives() {

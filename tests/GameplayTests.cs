@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of shared/jobs.md, through the scenes that the example builds.
-public class JobTests {
+// One test for each thing the game does for a player, through the scenes that the example builds.
+public class GameplayTests {
 	static readonly string[] EnemyTags = { "EnemyGreen", "EnemyBlue", "EnemyPink", "EnemyYellow", "EnemyWhite", "EnemyRed", "EnemyRed2", "EnemyRed3" };
 
 	[Fact]
